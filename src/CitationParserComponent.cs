@@ -25,7 +25,7 @@ namespace DO.ETL
         public CitationParserComponent()
         {
             ComponentName = "Citation parser";
-            Description = "Extract titla, author, journal, etc from citation text";
+            Description = "Extract title, author, journal, etc from citation text";
             ComponentIconName = "Journal2.png";
             ComponentImageName = "Journal2.png";
             // The default instruction passes string.Empty for every text field so it can be
